@@ -1,6 +1,6 @@
 using BattleTech;
 using BattleTech.UI;
-using Harmony;
+using HarmonyLib;
 using Newtonsoft.Json;
 using System.Collections.Generic;
 using System.Linq;
@@ -23,7 +23,7 @@ namespace CommanderBackgrounds
                 modSettings = new Settings();
             }
 
-            var harmony = HarmonyInstance.Create("us.fendano.CommanderBackgrounds");
+            var harmony = new Harmony("us.fendano.CommanderBackgrounds");
             harmony.PatchAll(Assembly.GetExecutingAssembly());
         }
 
