@@ -45,16 +45,16 @@ namespace CommanderBackgrounds
             {
                 Traverse traverse = Traverse.Create(__instance);
 
-                List<SimGameEventResult> result = new List<SimGameEventResult>();
+                List<SimGameEventResult> results = new List<SimGameEventResult>();
 
                 List<BackgroundDef> playerBackgrounds = traverse.Property("playerBackground").GetValue<List<BackgroundDef>>();
 
-                foreach (BackgroundDef back in playerBackgrounds)
+                foreach (BackgroundDef background in playerBackgrounds)
                 {
-                    result.Add(back.Results);
+                    results.Add(background.Results);
                 }
 
-                SimGameState.ApplySimGameEventResult(result);
+                SimGameState.ApplySimGameEventResult(results);
             }
         }
 
